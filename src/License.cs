@@ -8,7 +8,7 @@ namespace KeyboardMapping
         public static bool AuthenticateLicense(string licenseKey)
         {           
 
-            var client = new RestClient("https://licensing.example");
+            var client = new RestClient(Environment.GetEnvironmentVariable("LICENSE_SERVER") ?? "https://licensing.example");
             var request = new RestRequest("/AuthenticateLicense.php", Method.Post);
             request.AddParameter("license_key", licenseKey);
             request.AddParameter("username", "licensing@vendor.example");
