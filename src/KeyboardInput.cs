@@ -15,6 +15,8 @@ namespace KeyboardMapping
         WindowsHookHelper.HookDelegate keyBoardDelegate;
         IntPtr keyBoardHandle;
         private const int WH_KEYBOARD_LL = 13;
+        private const int WM_KEYUP = 0x101;
+        private const int WM_SYSKEYUP = 0x105;
         
 
         public KeyboardInput()
@@ -29,15 +31,16 @@ namespace KeyboardMapping
             if (Code >= 0)
             {
                 int Key = Marshal.ReadInt32(lParam);
+                bool IsKeyUp = wParam == (IntPtr)WM_KEYUP || wParam == (IntPtr)WM_SYSKEYUP;
                                                 
                 if (Key == 160 || Key == 161)
-                    IsShiftKeyDown = true;
+                    IsShiftKeyDown = !IsKeyUp;
 
                 if (Key == 162 || Key == 163)
-                    IsCtrlDown = true;
+                    IsCtrlDown = !IsKeyUp;
 
                 if (Key == 165)
-                    IsAltDown = true;
+                    IsAltDown = !IsKeyUp;
 
                 
                 // A

@@ -14,6 +14,9 @@ namespace KeyboardMapping.Tests
         [DllImport("User32.dll")]
         static extern IntPtr KeyDown(int vkCode);
 
+        [DllImport("User32.dll")]
+        static extern IntPtr KeyUp(int vkCode);
+
         [Fact]
         public void RightAltThenALetterIsTakenOnce()
         {
@@ -34,6 +37,21 @@ namespace KeyboardMapping.Tests
                 KeyDown(RightAlt);
                 KeyDown(Ctrl);
                 Assert.Equal(IntPtr.Zero, KeyDown(A));
+            }
+        }
+
+        [Fact]
+        public void ReleasedRightAltOrCtrlNoLongerCounts()
+        {
+            using (new KeyboardInput())
+            {
+                KeyDown(RightAlt);
+                KeyUp(RightAlt);
+                Assert.Equal(IntPtr.Zero, KeyDown(A));
+                KeyDown(Ctrl);
+                KeyUp(Ctrl);
+                KeyDown(RightAlt);
+                Assert.Equal((IntPtr)1, KeyDown(A));
             }
         }
 
